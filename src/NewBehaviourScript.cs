@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public partial class NewBehaviourScript : MonoBehaviour
+{
+	/// <summary>
+	/// Start and Update are empty, so this component has no effect at runtime.
+	/// </summary>
+	void Start()
+	{
+	}
+	
+	void Update()
+	{
+	}
+
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public partial class Setting : MonoBehaviour
+{
+	
+
+}
