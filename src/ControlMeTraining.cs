@@ -39,7 +39,8 @@ private Vector3 cameraVelocity;
 private Vector3 velocity;
 private bool canJump = true;
 
-public static bool canControl = true;
+// Stands for ControlMe.canControl, which pause and the mission and health scripts set.
+public static bool canControl { get { return ControlMe.canControl; } set { ControlMe.canControl = value; } }
 public Transform MePlayer;
 public AudioClip walkingSound;
 

@@ -16,8 +16,8 @@ public class MeHealthTraining : MonoBehaviour {
 	float SND_VaHealthApache=.001f;
 	float FST_VaHealthApache=.1f;
 	public GameObject TrainingBar;
-	[System.NonSerialized]
-	public static bool MeIsDead;
+	// Stands for MeHealth.MeIsDead, which the other scripts read.
+	public static bool MeIsDead { get { return MeHealth.MeIsDead; } set { MeHealth.MeIsDead = value; } }
 	public Vector3 localPos;
 	public GameObject MineExplosion;
 	public Vector3 view;

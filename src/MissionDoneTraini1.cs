@@ -26,10 +26,10 @@ public class MissionDoneTraini1 : MonoBehaviour
     /// </summary>
     public int TanksShouldDistroy;
     /// <summary>
-    /// Public and static, so code outside this class can raise it without a reference to this
-    /// component. Awake zeroes it per mission.
+    /// Stands for MissionDone.DestroiedTanks, which the tank health scripts raise without a
+    /// reference to this component. Awake zeroes it per mission.
     /// </summary>
-    public static int DestroiedTanks;
+    public static int DestroiedTanks { get { return MissionDone.DestroiedTanks; } set { MissionDone.DestroiedTanks = value; } }
     /// <summary>
     /// Set and cleared inside the same first-win block, so it reads false everywhere outside it.
     /// </summary>
@@ -55,9 +55,10 @@ public class MissionDoneTraini1 : MonoBehaviour
     public Text MissionNumUiText, TanksNumUiText, MissionCoinsText;
 
     /// <summary>
-    /// Static, so other scripts can see that completion fired without a reference to this instance.
+    /// Stands for MissionDone.MissionComplete, so other scripts can see that completion fired
+    /// without a reference to this instance.
     /// </summary>
-    public static bool MissionComplete;
+    public static bool MissionComplete { get { return MissionDone.MissionComplete; } set { MissionDone.MissionComplete = value; } }
 
     public GameObject IntAds, JumpingCrouchingTex, AirCamerasTex;
 

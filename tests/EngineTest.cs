@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -50,6 +51,26 @@ public abstract class EngineTest
 		return go.AddComponent<T>();
 	}
 
+	protected static dynamic Add(Type script, GameObject go)
+	{
+		return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
+	}
+
+	/// <summary>
+	/// An object tagged for a contact, with a collider to hand on.
+	/// </summary>
+	protected static Collider Item(string tag)
+	{
+		return Add<Collider>(tag, tag);
+	}
+
+	protected static GameObject Inactive(string name)
+	{
+		GameObject go = Obj(name);
+		go.SetActive(false);
+		return go;
+	}
+
 	/// <summary>
 	/// Loads a scene and lets the load finish, before the scene's objects are built.
 	/// </summary>
@@ -78,5 +99,44 @@ public abstract class EngineTest
 		GUITexture texture = Add<GUITexture>(name);
 		texture.pixelInset = new Rect(x, y, size, size);
 		return texture;
+	}
+
+	/// <summary>
+	/// The player tagged Me with the walking script T, a move pad at (0, 0) and a rotate pad at
+	/// (400, 0), both 200 pixels square.
+	/// </summary>
+	protected static dynamic Player<T>() where T : MonoBehaviour, new()
+	{
+		GameObject me = Obj("Me", "Me");
+		Add<AudioSource>(me);
+		dynamic control = me.AddComponent<T>();
+		control.moveTouchPad = Pad("MovePad", 0);
+		control.rotateTouchPad = Pad("RotatePad", 400);
+		Transform pivot = Obj("CameraPivot").transform;
+		pivot.parent = me.transform;
+		control.cameraPivot = pivot;
+		control.FpsSpeedMemory = new[] { "ForwardSpeed", "BackwardSpeed", "SidestepSpeed" };
+		for (int i = 0; i < 13; i++)
+			control.MePlayerPosition[i] = new Vector3(i * 10, 0, 100);
+		return control;
+	}
+
+	protected static Joystick Pad(string name, float x)
+	{
+		Joystick pad = Add<Joystick>(name);
+		pad.GetComponent<GUITexture>().pixelInset = new Rect(x, 0, 200, 200);
+		return pad;
+	}
+
+	/// <summary>
+	/// How many active objects bear the name.
+	/// </summary>
+	protected static int CountActive(string name)
+	{
+		List<GameObject> found = new List<GameObject>();
+		for (GameObject go; go = GameObject.Find(name); go.name += "#")
+			found.Add(go);
+		found.ForEach(go => go.name = name);
+		return found.Count;
 	}
 }

@@ -28,7 +28,7 @@ public class MenuTests : EngineTest
 	public void MenuObjectLoadsItsSceneOnClick(Type script, string scene)
 	{
 		GameObject menuItem = Obj("MenuItem");
-		typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(menuItem, null);
+		Add(script, menuItem);
 		Engine.Frame(0.02f);
 		menuItem.SendMessage("OnMouseDown");
 		Engine.Frame(0.02f);
@@ -331,17 +331,6 @@ public class MenuTests : EngineTest
 		Assert.Same(playing, GameObject.FindWithTag("GMusic"));
 		Assert.Equal(1, playing.audio.volume);
 		Assert.Equal(1, CountActive(music.name));
-	}
-
-	static int CountActive(string name)
-	{
-		int count = 0;
-		while (GameObject.Find(name))
-		{
-			count++;
-			GameObject.Find(name).SetActive(false);
-		}
-		return count;
 	}
 
 	[Fact]
