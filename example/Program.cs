@@ -37,7 +37,7 @@ static class Program
 		Engine.Frame(0);
 		PlayerPrefs.SetInt("Coins", 200);
 
-		Add<AudioSource>("Music").tag = "GMusic";
+		Obj("Music", "GMusic").AddComponent<AudioSource>();
 		Coins coins = Add<Coins>("Coins");
 		coins.CoinsMemory = "Coins";
 		coins.ScopeTarget = Add<GUITexture>("ScopeTarget");

@@ -54,7 +54,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public float radius = 0.5f;
-        public bool isTrigger;
     }
 
     /// <summary>

@@ -163,7 +163,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
 
         public AudioSource audio { get { return gameObject.audio; } }

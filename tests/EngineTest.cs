@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,8 @@ using Xunit;
 /// </summary>
 public abstract class EngineTest
 {
+	protected static readonly string[] MissionKeys = Enumerable.Range(1, 45).Select(i => "MissionDone" + i).ToArray();
+
 	protected readonly StringWriter log = new StringWriter();
 
 	protected EngineTest()

@@ -8,8 +8,6 @@ using Xunit;
 /// </summary>
 public class MissionTests : EngineTest
 {
-	static readonly string[] MissionKeys = Enumerable.Range(1, 45).Select(i => "MissionDone" + i).ToArray();
-
 	internal static MissionDoneTraini1 StMission(string scene, int target)
 	{
 		Load(scene);

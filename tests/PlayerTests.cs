@@ -204,6 +204,15 @@ public class PlayerTests : EngineTest
 	}
 
 	[Fact]
+	public void JumperWalksByTheAxesOnTheGround()
+	{
+		Component me = Jumper<Jumping>(Texture("JumpButton", 0, 0, 50));
+		Input.axes["Horizontal"] = 1;
+		Run(1);
+		Assert.Equal(6, me.transform.position.x, 0);
+	}
+
+	[Fact]
 	public void TrainingJumpButtonNeedsNoPurchase()
 	{
 		Component me = Jumper<TrainingJumping>(Texture("JumpButton", 0, 0, 50));

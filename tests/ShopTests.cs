@@ -8,8 +8,6 @@ using Xunit;
 /// </summary>
 public class ShopTests : EngineTest
 {
-	static readonly string[] MissionKeys = Enumerable.Range(1, 45).Select(i => "MissionDone" + i).ToArray();
-
 	[Fact]
 	public void CoinsLoadsTheTotalEnablesTheScopeAndShowsIt()
 	{
