@@ -53,7 +53,7 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public float radius = 0.5f;
+        internal float radius = 0.5f;
     }
 
     /// <summary>
@@ -81,7 +81,7 @@ namespace UnityEngine
         internal Vector3 velocity, force;
 
         public Vector3 centerOfMass;
-        public float mass = 1;
+        internal float mass = 1;
 
         public void AddRelativeForce(Vector3 relativeForce)
         {

@@ -240,7 +240,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
+        internal float r, g, b, a;
 
         Color(float r, float g, float b)
         {
