@@ -15,7 +15,7 @@ public Transform cameraPivot;
 // Options
 public static float forwardSpeed = 18;
 /// <summary>
-/// These speeds are static, so every instance shares them and ControlMeTraining writes them too.
+/// These speeds are static, so every instance shares them.
 /// </summary>
 public static float backwardSpeed = 13.6f;
 public static float sidestepSpeed = 16.5f;

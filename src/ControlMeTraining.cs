@@ -54,21 +54,21 @@ public Vector2 camRotation = Vector2.zero;
 // The Start function is called once when the scene starts
 public void Start() {
     RenderSettings.fog = true;
-	// Saved speeds raise ControlMe's shared statics, not this class's own forwardSpeed,
-	// backwardSpeed and sidestepSpeed, which Update uses. Missing keys read 0 and change nothing.
-	if(PlayerPrefs.GetInt(FpsSpeedMemory[0]) > ControlMe.forwardSpeed)
+	// Saved speeds raise this class's own forwardSpeed, backwardSpeed and sidestepSpeed, which
+	// Update uses. Missing keys read 0 and change nothing.
+	if(PlayerPrefs.GetInt(FpsSpeedMemory[0]) > forwardSpeed)
 	{
-        ControlMe.forwardSpeed = PlayerPrefs.GetInt(FpsSpeedMemory[0]);
+        forwardSpeed = PlayerPrefs.GetInt(FpsSpeedMemory[0]);
 	}
 	
-	if(PlayerPrefs.GetInt(FpsSpeedMemory[1]) > ControlMe.backwardSpeed)
+	if(PlayerPrefs.GetInt(FpsSpeedMemory[1]) > backwardSpeed)
 	{
-        ControlMe.backwardSpeed = PlayerPrefs.GetInt(FpsSpeedMemory[1]);
+        backwardSpeed = PlayerPrefs.GetInt(FpsSpeedMemory[1]);
 	}
 	
-	if(PlayerPrefs.GetInt(FpsSpeedMemory[2]) > ControlMe.sidestepSpeed)
+	if(PlayerPrefs.GetInt(FpsSpeedMemory[2]) > sidestepSpeed)
 	{
-        ControlMe.sidestepSpeed = PlayerPrefs.GetInt(FpsSpeedMemory[2]);
+        sidestepSpeed = PlayerPrefs.GetInt(FpsSpeedMemory[2]);
 	}
 
     thisTransform = GetComponent<Transform>();

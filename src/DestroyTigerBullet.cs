@@ -16,8 +16,8 @@ public class DestroyTigerBullet : MonoBehaviour {
 	}
 	void OnTriggerEnter (Collider other) {
 		if(other.gameObject.tag == "Me"){
-			// Sets only the shared flag; this script makes no damage call.
 			MeHealth.BullitHitMe = true;
+			MeHealthTraining.myhealth.hitMe_Tiger_Bullet();
 			DestroyObject(this.gameObject);
 		}
 	}

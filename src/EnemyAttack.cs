@@ -83,6 +83,7 @@ public class EnemyAttack : MonoBehaviour
 	public virtual void Update()
 	{
 		shootable();
+		moveTank();
 		float y = Madfa3Obj.transform.position.y;
 		float y2 = Me.transform.position.y;
 		float num = (y2 - y);

@@ -453,6 +453,20 @@ public class CombatTests : EngineTest
 	}
 
 	[Fact]
+	public void EnemyAttackDrivesToItsTargetThenTurnsToThePlayerOnceHalted()
+	{
+		EnemyAttack enemy = Attacker();
+		enemy.neededPosition = new Vector3(500, 2, -50);
+		Run(1);
+		Assert.InRange(enemy.transform.position.x, 1, 16);
+		Run(0.5f);
+		Vector3 halted = enemy.transform.position;
+		Run(2);
+		Assert.Equal(halted, enemy.transform.position);
+		Assert.InRange(enemy.transform.eulerAngles.y, 180, 359);
+	}
+
+	[Fact]
 	public void EnemyAttackHoldsFireOnceThePlayerIsDead()
 	{
 		Attacker();
@@ -693,7 +707,7 @@ public class CombatTests : EngineTest
 	[InlineData(typeof(TimedOut), "OnCollisionEnter", false)]
 	public void ShellOnThePlayerSetsTheHitFlag(Type script, string contact, bool goes)
 	{
-		Collider me = Item("Me");
+		Collider me = Add<Collider>(StHealth().gameObject);
 		Component shot = Projectile(script, 10);
 		shot.gameObject.SendMessage(contact, contact == "OnTriggerEnter" ? (object)me : new Collision(me.gameObject));
 		Engine.Frame(0.02f);
@@ -723,6 +737,9 @@ public class CombatTests : EngineTest
 		Assert.InRange(stHealth.HealthBar.fillAmount, 0.8f, 0.9f);
 		Projectile(typeof(DestroyApacheBulletTraining), 10).gameObject.SendMessage("OnTriggerEnter", me);
 		Assert.InRange(stHealth.HealthBar.fillAmount, 0.7f, 0.9f);
+		stHealth.HealthBar.fillAmount = 1;
+		Projectile(typeof(DestroyTigerBullet), 10).gameObject.SendMessage("OnTriggerEnter", me);
+		Assert.InRange(stHealth.HealthBar.fillAmount, 0.6f, 0.7f);
 	}
 
 	[Fact]

@@ -25,8 +25,11 @@ public abstract class EngineTest
 		ControlMe.forwardSpeed = 18;
 		ControlMe.backwardSpeed = 13.6f;
 		ControlMe.sidestepSpeed = 16.5f;
+		ControlMeTraining.forwardSpeed = ControlMeTraining.sidestepSpeed = 12.5f;
+		ControlMeTraining.backwardSpeed = 9.5f;
 		MeHealth.MeIsDead = false;
 		MeHealthTraining.BullitHitMe = MeHealth.BullitHitMe = false;
+		MeHealthTraining.myhealth = null;
 		MissionDone.MissionComplete = false;
 		MissionDone.DestroiedTanks = MissionDone.DestroiedHelicopters = 0;
 		ButtonManager.ShowSecondCam = true;

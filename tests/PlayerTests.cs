@@ -107,12 +107,13 @@ public class PlayerTests : EngineTest
 	}
 
 	[Fact]
-	public void TrainingPlayerWalksAtItsOwnSpeed()
+	public void TrainingPlayerWalksAtItsBoughtSpeed()
 	{
+		PlayerPrefs.SetInt("ForwardSpeed", 25);
 		ControlMeTraining control = Player<ControlMeTraining>();
 		Engine.Frame(0.02f);
 		Assert.Contains(control.transform.position, control.MePlayerPosition);
-		Assert.InRange(Walk(control, 100, 150, 1).z, 6.05f, 6.26f);
+		Assert.InRange(Walk(control, 100, 150, 1).z, 12.1f, 12.51f);
 	}
 
 	[Fact]
