@@ -22,7 +22,8 @@ namespace UnityEngine
                 Vector3 toCentre = collider.transform.position - origin;
                 float along = Vector3.Dot(toCentre, direction);
                 float squaredRadius = collider.radius * collider.radius;
-                float squaredMiss = Vector3.Dot(toCentre, toCentre) - along * along;
+                Vector3 miss = toCentre - direction * along;
+                float squaredMiss = Vector3.Dot(miss, miss);
                 if (Vector3.Dot(toCentre, toCentre) <= squaredRadius || along < 0 || squaredMiss > squaredRadius)
                     continue;
                 float distance = along - (float)System.Math.Sqrt(squaredRadius - squaredMiss);

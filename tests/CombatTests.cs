@@ -542,17 +542,18 @@ public class CombatTests : EngineTest
 		heli.firePosition = heli.transform;
 		heli.HelicopterBullet = Engine.Prefab("HeliBullet");
 		Add<Rigidbody>(heli.HelicopterBullet);
-		heli.transform.position = new Vector3(0, 50, -300);
+		heli.transform.position = new Vector3(0, 50, -1300);
 		Run(1);
 		Assert.Equal(37, heli.transform.position.y, 0);
-		Assert.Equal(-260, heli.transform.position.z, 0);
+		Assert.Equal(-1260, heli.transform.position.z, 0);
 		Assert.False(GameObject.Find("HeliBullet(Clone)"));
-		Run(5);
+		Run(30);
 		Vector3 hover = heli.transform.position;
 		Assert.InRange(hover.z, -100, -99);
 		Run(0.3f);
 		Assert.Equal(hover, heli.transform.position);
 		Assert.True(GameObject.Find("HeliBullet(Clone)"));
+		Assert.DoesNotContain("Error", log.ToString());
 	}
 
 	static dynamic Hull(Type script)
