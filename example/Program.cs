@@ -109,7 +109,7 @@ static class Program
 		Engine.Frame(0.02f);
 		Console.WriteLine("Player after walking 2 s: " + me.transform.position);
 		GameObject shell = GameObject.Find("TankShell(Clone)");
-		Console.WriteLine("Tank sees the player: " + moveTankTraining.seePlayer + "; its shell flies along " + shell.transform.forward);
+		Console.WriteLine("Tank sees the player: " + tankMove.seePlayer + "; its shell flies along " + shell.transform.forward);
 
 		for (int hit = 1; hit <= 2; hit++)
 		{

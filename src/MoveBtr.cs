@@ -20,7 +20,7 @@ public class MoveBtr : MonoBehaviour {
 	public int rotSpeed = 2;
 	public int reloadTime = 3;
 	[System.NonSerialized]
-	public static bool seePlayer;
+	public bool seePlayer;
 	public bool reload = true;
 	public Vector3 moveDirection = new Vector3 (0, 0, 1);
 	public bool isRotating;
@@ -48,12 +48,12 @@ public class MoveBtr : MonoBehaviour {
 		TranslateBackFN();
 		shootable();
 
-		// Raycast has no length limit; if it hits nothing, hit.collider is null and the tag read
-		// throws.
+		// Raycast has no length limit; if it hits nothing, hit.collider is null and the player is
+		// not seen.
 		Vector3 playerDirection=player.position-transform.position;
 		RaycastHit hit;
 		Physics.Raycast(transform.position, playerDirection, out hit);
-		seePlayer=hit.collider.gameObject.tag == "Me" || hit.collider.gameObject.tag == "TankBullet";
+		seePlayer=hit.collider != null && (hit.collider.gameObject.tag == "Me" || hit.collider.gameObject.tag == "TankBullet");
 
 		if(seePlayer == false  	|| tankInRange==false   ){
 			if(moveType==0 && !StaticTank)

@@ -37,7 +37,7 @@ public class MoveHelicopter : MonoBehaviour {
 		
 		RaycastHit hit;
 		Physics.Raycast(transform.position, playerDirection, out hit);
-		seePlayer=hit.collider.gameObject.tag == "Me" || hit.collider.gameObject.tag == "ApacheBullet";
+		seePlayer=hit.collider != null && (hit.collider.gameObject.tag == "Me" || hit.collider.gameObject.tag == "ApacheBullet");
 		
 		if(playerDirection.x<3000 &&
 		   playerDirection.z<3000 &&

@@ -57,11 +57,15 @@ public partial class T90TankHealth : MonoBehaviour
 	
 	void AdjustHealth(float Adjust)
 	{
-		// Damage is applied only while at least 1 health remains, so a second hit on a dying tank
-		// does not lower health further.
+		// Damage is applied only while at least 1 health remains; a later hit on a dying tank
+		// changes nothing, so its death counts once.
 		if ((CurHealth) >=1 )
 		{
 			this.CurHealth += Adjust;
+		}
+		else
+		{
+			return;
 		}
 		// On death the turret is detached before the tank object is destroyed, so it stays in the
 		// scene next to the spawned Modamara.

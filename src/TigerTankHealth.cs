@@ -52,6 +52,10 @@ public partial class TigerTankHealth : MonoBehaviour
 		{
 			this.CurHealth += Adjust;
 		}
+		else
+		{
+			return;
+		}
 		// The turret is detached before Destroy so it outlives the hull, and the destroyed-tank
 		// count rises once per tank.
 		if ((CurHealth) <=0 )

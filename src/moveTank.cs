@@ -22,7 +22,7 @@ public partial class moveTank : MonoBehaviour
 	public System.Int32 rotSpeed;
 	public System.Int32 reloadTime;
 	[NonSerialized]
-	public static System.Boolean seePlayer;
+	public System.Boolean seePlayer;
 	public System.Boolean reload;
 	public Vector3 moveDirection;
 	public System.Boolean isRotating;
@@ -82,10 +82,10 @@ public partial class moveTank : MonoBehaviour
 		this.shootable();
 		var vec1 = this.player.position - this.transform.position;
 		RaycastHit hit = default(RaycastHit);
-		// The raycast result is not checked, so hit.collider is null and throws if the ray strikes
-		// nothing; a player or tank bullet hit counts as line of sight.
+		// A ray that strikes nothing leaves hit.collider null and counts as no line of sight; a
+		// player or tank bullet hit counts as line of sight.
 		Physics.Raycast(this.transform.position,vec1,out hit);
-		if (hit.collider.gameObject.tag=="Me" || hit.collider.gameObject.tag=="TankBullet" )
+		if (hit.collider != null && (hit.collider.gameObject.tag=="Me" || hit.collider.gameObject.tag=="TankBullet") )
 		{
 			seePlayer=true;
 		}

@@ -9,7 +9,7 @@ public class moveTankTraining : MonoBehaviour
 {
 public int TankFireRange;
 public int SeePlayerRange = 250;
-public static bool seePlayer;
+public bool seePlayer;
 public int moveType;
 public float MoveTypeTimer = 45.0f;
 public bool tankInRange;
@@ -76,8 +76,8 @@ RaycastHit hit;
 Physics.Raycast(transform.position, direction, out hit);
 
 // The tank sees the player only when the first collider along the ray is tagged "Me" or
-// "TankBullet".
-seePlayer = (hit.collider.gameObject.tag == "Me" || hit.collider.gameObject.tag == "TankBullet");
+// "TankBullet"; a ray that strikes nothing sees nothing.
+seePlayer = hit.collider != null && (hit.collider.gameObject.tag == "Me" || hit.collider.gameObject.tag == "TankBullet");
 
 	//Start loking for player
 	if(seePlayer && tankInRange)

@@ -342,13 +342,39 @@ public class CombatTests : EngineTest
 		Assert.True(shell);
 		Assert.Same(tank.BulletSound, tank.audio.clip);
 		float z = shell.transform.position.z;
+		float tankZ = tank.transform.position.z;
 		Engine.Frame(0.02f);
 		Assert.Equal(2, shell.transform.position.z - z, 1);
-		Assert.Equal(-50, tank.transform.position.z, 3);
+		Assert.Equal(tankZ, tank.transform.position.z, 3);
 		Run(2.9f);
 		Assert.Equal(1, CountActive("Shell(Clone)"));
 		Run(0.2f);
 		Assert.Equal(2, CountActive("Shell(Clone)"));
+	}
+
+	[Theory]
+	[MemberData(nameof(TankScripts))]
+	public void TankWhoseRayMeetsNothingRoamsOn(Type script)
+	{
+		dynamic tank = Tank(script, new Vector3(0, 0, -0.4f));
+		float z = tank.transform.position.z;
+		Run(0.2f);
+		Assert.DoesNotContain("Error", log.ToString());
+		Assert.Equal(z + 0.4f, tank.transform.position.z, 2);
+	}
+
+	[Theory]
+	[MemberData(nameof(TankScripts))]
+	public void TankBehindAWallRoamsByItsOwnSightNotAnotherTanks(Type script)
+	{
+		dynamic hidden = Tank(script, new Vector3(0, 0, -300));
+		Add<Collider>("Wall", "Building").transform.position = new Vector3(0, 0, -150);
+		dynamic seeing = Tank(script, new Vector3(50, 0, -50));
+		float z = hidden.transform.position.z;
+		Run(1);
+		Assert.True(seeing.seePlayer);
+		Assert.False(hidden.seePlayer);
+		Assert.Equal(z + 4, hidden.transform.position.z, 1);
 	}
 
 	[Theory]
@@ -556,6 +582,17 @@ public class CombatTests : EngineTest
 		Assert.DoesNotContain("Error", log.ToString());
 	}
 
+	[Fact]
+	public void HelicopterWhoseRayMeetsNothingFliesOn()
+	{
+		Obj("Me", "Me");
+		MoveHelicopter heli = Add<MoveHelicopter>("Heli");
+		heli.transform.position = new Vector3(0, 37, -500);
+		Run(1);
+		Assert.DoesNotContain("Error", log.ToString());
+		Assert.Equal(-460, heli.transform.position.z, 0);
+	}
+
 	static dynamic Hull(Type script)
 	{
 		GameObject tank = Obj("Tank");
@@ -599,6 +636,19 @@ public class CombatTests : EngineTest
 		Hit(tank, rocket);
 		Assert.Equal(left, tank.CurHealth);
 		Assert.Equal(left > 0 ? 0 : 1, MissionDone.DestroiedTanks);
+	}
+
+	[Theory]
+	[InlineData(typeof(T90TankHealth))]
+	[InlineData(typeof(TigerTankHealth))]
+	public void RocketsLandingInOneFrameCountTheKillOnce(Type script)
+	{
+		dynamic tank = Hull(script);
+		for (int hit = 0; hit < 3; hit++)
+			tank.gameObject.SendMessage("OnCollisionEnter", new Collision(Obj("Rocket", "Developed RBG")));
+		Engine.Frame(0.02f);
+		Assert.Equal(1, MissionDone.DestroiedTanks);
+		Assert.Equal(1, CountActive("Wreck(Clone)"));
 	}
 
 	ApacheHealth Apache(string level)
