@@ -144,9 +144,9 @@ public class MissionDone : MonoBehaviour
 			MissionNumUiText.text = "  "+MissionNumber;
 			
 
-			// Uses exact equality, so the count must land on HelicopterShouldDistroy itself. The K
-			// key forces the same ending.
-			if ((DestroiedHelicopters == HelicopterShouldDistroy && !MeHealth.MeIsDead) || EndMission == true || Input.GetKey (KeyCode.K))			// If the number of the helicopters we should destroy reached
+			// Completes once the count reaches HelicopterShouldDistroy, even when two kills in one
+			// step carry it past. The K key forces the same ending.
+			if ((DestroiedHelicopters >= HelicopterShouldDistroy && !MeHealth.MeIsDead) || EndMission == true || Input.GetKey (KeyCode.K))			// If the number of the helicopters we should destroy reached
 			{
 				
 				CameraScreen.SetActive (false);

@@ -21,8 +21,8 @@ public class MissionDoneTraini1 : MonoBehaviour
     /// </summary>
     public string CoinsMemory;
     /// <summary>
-    /// Kill target compared with DestroiedTanks by equality, not by at-least. A value of 0
-    /// completes the mission as soon as the first physics step runs with the player alive.
+    /// Kill target: the mission completes once DestroiedTanks reaches it. A value of 0 completes
+    /// the mission as soon as the first physics step runs with the player alive.
     /// </summary>
     public int TanksShouldDistroy;
     /// <summary>
@@ -99,7 +99,7 @@ public class MissionDoneTraini1 : MonoBehaviour
         MyTaxtures.SetActive(true);
         MissionIsDone = false;
         // Must be zeroed here, because static values outlive the previous scene. Otherwise a count
-        // left at the old target could equal this mission's target and end it on the first physics
+        // left at the old target could reach this mission's target and end it on the first physics
         // step.
         DestroiedTanks = 0;
 
@@ -145,7 +145,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             // the scene changes, and everything inside has to tolerate that. Re-enabling panels
             // again changes nothing, and each pass queues one more delayed scene load. Training
             // alone uses K here; every St scene uses C.
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.K))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.K))
             {
 
                 CameraScreen.SetActive(false);
@@ -185,10 +185,10 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 1;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            // Completing by kills needs the count to equal the target exactly and the player to be
+            // Completing by kills needs the count to reach the target and the player to be
             // alive. The end button and the held C key bypass both checks. The same three-way
             // condition is repeated in every St branch below.
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -280,7 +280,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 2;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -341,7 +341,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 3;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -399,7 +399,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 4;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -465,7 +465,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 5;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -530,7 +530,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 6;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -592,7 +592,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 7;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -652,7 +652,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 8;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -720,7 +720,7 @@ public class MissionDoneTraini1 : MonoBehaviour
 
 
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -791,7 +791,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 10;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -855,7 +855,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 11;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -921,7 +921,7 @@ public class MissionDoneTraini1 : MonoBehaviour
 
 
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -993,7 +993,7 @@ public class MissionDoneTraini1 : MonoBehaviour
 
 
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1061,7 +1061,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 14;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1122,7 +1122,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 15;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1183,7 +1183,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 16;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1245,7 +1245,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 17;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1312,7 +1312,7 @@ public class MissionDoneTraini1 : MonoBehaviour
 
 
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1395,7 +1395,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 19;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1457,7 +1457,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 20;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1525,7 +1525,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 21;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1585,7 +1585,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 22;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1647,7 +1647,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 23;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1711,7 +1711,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 24;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1772,7 +1772,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 25;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1834,7 +1834,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 26;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1894,7 +1894,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 27;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -1960,7 +1960,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 28;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2020,7 +2020,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 29;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2082,7 +2082,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 30;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2142,7 +2142,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 31;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2203,7 +2203,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 32;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2264,8 +2264,9 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 33;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
+                CameraScreen.SetActive(false);
                 AirCamera.parent = null;
                 MainCamera.enabled = true;
 
@@ -2322,7 +2323,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 34;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2383,7 +2384,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 35;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2447,7 +2448,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 36;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2512,7 +2513,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 37;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2575,7 +2576,7 @@ public class MissionDoneTraini1 : MonoBehaviour
 
 
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2638,7 +2639,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumUiText.text = "  " + MissionNumber;
 
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2697,7 +2698,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 40;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2759,7 +2760,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 41;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2820,7 +2821,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 42;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2882,7 +2883,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 43;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -2943,7 +2944,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 44;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 CameraScreen.SetActive(false);
@@ -3002,7 +3003,7 @@ public class MissionDoneTraini1 : MonoBehaviour
             MissionNumber = 45;
             MissionNumUiText.text = "  " + MissionNumber;
 
-            if ((DestroiedTanks == TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
+            if ((DestroiedTanks >= TanksShouldDistroy && !MeHealth.MeIsDead) || EndMission || Input.GetKey(KeyCode.C))
             {
 
                 AirCamera.parent = null;

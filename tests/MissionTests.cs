@@ -135,6 +135,16 @@ public class MissionTests : EngineTest
 	}
 
 	[Fact]
+	public void KillsThatPassTheTargetInOneStepCompleteTheMission()
+	{
+		MissionDoneTraini1 mission = StMission("St2-M5", 2);
+		Engine.Frame(0.02f);
+		MissionDone.DestroiedTanks = 3;
+		Engine.Frame(0.02f);
+		Assert.True(mission.CompletePanel.active);
+	}
+
+	[Fact]
 	public void KillsDoNotCompleteWhileThePlayerIsDead()
 	{
 		MissionDoneTraini1 mission = StMission("St2-M2", 0);
@@ -245,7 +255,7 @@ public class MissionTests : EngineTest
 		Engine.Frame(0.02f);
 		Assert.False(level.CompletePanel.active);
 		Assert.Equal("1", level.HeliNumText.text);
-		MissionDone.DestroiedHelicopters = 2;
+		MissionDone.DestroiedHelicopters = 3;
 		Engine.Frame(0.02f);
 		Assert.True(level.CompletePanel.active);
 		Run(4.6f);
