@@ -17,6 +17,8 @@ public class AdsManager : MonoBehaviour
 			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(IntAds, transform.position, Quaternion.identity);
 			gameObject.name = IntAds.name;
 			UnityEngine.Object.DontDestroyOnLoad(gameObject);
+			// The store page opens with the first ad objects only, not on every scene reload.
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
 		}
 		if (!GameObject.FindGameObjectWithTag("IntAdsVideo"))
 		{
@@ -24,6 +26,5 @@ public class AdsManager : MonoBehaviour
 			gameObject2.name = IntAdsVideo.name;
 			UnityEngine.Object.DontDestroyOnLoad(gameObject2);
 		}
-		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
 	}
 }

@@ -34,6 +34,7 @@ public class pause : MonoBehaviour
         if (PauseButton && !GameIsPaused) //=-)IMPORTANT 
         {
             GameIsPaused = true; //Show the Pau tab
+            CancelInvoke("HidePanel"); // A resume less than 0.8 s ago must not hide this panel
             if (Fingers)
                 Fingers.SetActive(false);
             PauseButton.SetActive(false); //Close the PauseButton
@@ -60,7 +61,8 @@ public class pause : MonoBehaviour
     public void Resume()
     {
         // timeScale must be restored before the Invoke below, because Invoke does not advance
-        // while timeScale is 0.
+        // while timeScale is 0. The freeze still pending from a recent Pause is called off.
+        CancelInvoke("Pause_AddTime");
         Time.timeScale = 1f; //Resume the game really
         PauseButton.SetActive(true); //Enable the PauseButton
         GameIsPaused = false; //Hide varerible of the tap of paus
@@ -74,9 +76,9 @@ public class pause : MonoBehaviour
         MyTaxtures.SetActive(true);
         AircameraTex.SetActive(true);
         JumpingCrouchingTex.SetActive(true);
-        // GameIsPaused was cleared a few lines above, so this block and its HidePanel call do not
-        // run from here.
-        if (PauseButton && GameIsPaused) //=-)IMPORTANT 
+        // GameIsPaused was cleared a few lines above; the panel is hidden once the Resume
+        // animation has played.
+        if (PauseButton && !GameIsPaused) //=-)IMPORTANT 
         {
             PauseButton.SetActive(true); //Enable the PauseButton
             Invoke("HidePanel", 0.8f);

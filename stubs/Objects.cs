@@ -193,6 +193,11 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, time = Time.time + time });
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        }
+
         public void StartCoroutine(IEnumerator routine)
         {
             Engine.Resume(new Engine.Routine { owner = this, routine = routine });

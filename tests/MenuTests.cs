@@ -258,6 +258,27 @@ public class MenuTests : EngineTest
 		Assert.True(menu.Panel.animation.IsPlaying("Resume"));
 		Assert.True(menu.PauseButton.active && menu.CanvasTexturesAndTexts.active && menu.MyTaxtures.active && menu.AircameraTex.active && menu.JumpingCrouchingTex.active);
 		Assert.False(menu.ScopeTarget.enabled);
+		Run(0.7f);
+		Assert.True(menu.Panel.active);
+		Run(0.2f);
+		Assert.False(menu.Panel.active);
+	}
+
+	[Fact]
+	public void QuickResumeOrPauseCallsOffThePendingFreezeOrHide()
+	{
+		pause menu = PauseMenu();
+		menu.Pause();
+		Run(0.3f);
+		menu.Resume();
+		Run(0.4f);
+		menu.Pause();
+		Run(0.5f);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(menu.Panel.active && pause.GameIsPaused);
+		Run(0.2f);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(menu.Panel.active);
 	}
 
 	[Fact]
@@ -395,6 +416,7 @@ public class MenuTests : EngineTest
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.game", log.ToString());
 		Load("DifficultyChoosen");
 		Ads();
+		Assert.Single(log.ToString().Split('\n'), line => line.StartsWith("OpenURL"));
 		Assert.Equal(1, CountActive("IntAds"));
 		Assert.Equal(1, CountActive("IntAdsVideo"));
 	}
