@@ -232,9 +232,10 @@ public class UpgradeFpsSpeed : MonoBehaviour {
 	{
         if (PlayerPrefs.GetInt("JummpingBuyingAvailable") == 1)
         {
-            if (!(JumpBuyingDone))
+            if (!(JumpBuyingDone) && Coins.CoinsCount >= NeededCoins[5])
             {
                 Coins.CoinsCount = Coins.CoinsCount - NeededCoins[5];
+                PlayerPrefs.SetInt(CoinsMemory, Coins.CoinsCount);
                 
                 JumpingToggle.isOn = true;
                 PlayerPrefs.SetInt("JumpingBuyingDone", 1);

@@ -53,9 +53,9 @@ public class UpgradeShootForce : MonoBehaviour
 
         else if (ScopeeBuying != true && PlayerPrefs.GetInt("ScopeAvailability") == 1 && Coins.CoinsCount >= NeededCoins[5])
         {
-            // Unlike the range upgrades, the reduced coin count is not written to CoinsMemory
-            // here, only the ScopeBuyingDone flag.
+            // As with the range upgrades, the reduced coin count is saved with the purchase.
             Coins.CoinsCount -= NeededCoins[5];
+            PlayerPrefs.SetInt(CoinsMemory, Coins.CoinsCount);
             ScopeToggle.isOn = true;
             ScopeeBuying = true;
             PlayerPrefs.SetInt("ScopeBuyingDone", 1);
@@ -341,12 +341,13 @@ public class UpgradeShootForce : MonoBehaviour
         }
 
         // This is a separate if, so the messages above can show while the purchase still needs all
-        // three conditions. The coin change is not saved to CoinsMemory here.
+        // three conditions. The coin change is saved to CoinsMemory with the purchase.
         if (!RbgDeveloped && Coins.CoinsCount >= NeededCoins[4] && PlayerPrefs.GetInt("StageTwoIsDone") == 1)
         {
             PlayerPrefs.SetInt("RbgDevelopedMem", 1);
             Bullet.tag = "Developed RBG";
             Coins.CoinsCount -= NeededCoins[4];
+            PlayerPrefs.SetInt(CoinsMemory, Coins.CoinsCount);
             RbgDeveloped = true;
             MissleForceToggle.isOn = true;
         }

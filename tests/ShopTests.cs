@@ -183,16 +183,20 @@ public class ShopTests : EngineTest
 	[Fact]
 	public void JumpingSellsOnceWhenAvailable()
 	{
-		Coins.CoinsCount = 400;
+		Coins.CoinsCount = 100;
 		UpgradeFpsSpeed shop = SpeedShop();
 		shop.JumpingUpgrade();
 		Assert.Equal(" UNAVAILABLE NOW ", shop.AvailabilityText.text);
-		Assert.Equal(400, Coins.CoinsCount);
-
 		PlayerPrefs.SetInt("JummpingBuyingAvailable", 1);
+		shop.JumpingUpgrade();
+		Assert.Equal(100, Coins.CoinsCount);
+		Assert.False(shop.JumpBuyingDone);
+
+		Coins.CoinsCount = 400;
 		shop.JumpingUpgrade();
 		shop.JumpingUpgrade();
 		Assert.Equal(250, Coins.CoinsCount);
+		Assert.Equal(250, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("JumpingBuyingDone"));
 		Assert.True(Jumping.JumpingEnabled && shop.JumpingToggle.isOn);
 	}
@@ -290,6 +294,7 @@ public class ShopTests : EngineTest
 		Assert.Equal("Developed RBG", shop.Bullet.tag);
 		Assert.Equal(1, PlayerPrefs.GetInt("RbgDevelopedMem"));
 		Assert.Equal(750, Coins.CoinsCount);
+		Assert.Equal(750, PlayerPrefs.GetInt("Coins"));
 		Assert.True(shop.MissleForceToggle.isOn);
 	}
 
@@ -307,6 +312,7 @@ public class ShopTests : EngineTest
 		Assert.Equal(1, PlayerPrefs.GetInt("ScopeBuyingDone"));
 		Assert.True(shop.ScopeToggle.isOn);
 		Assert.Equal(850, Coins.CoinsCount);
+		Assert.Equal(850, PlayerPrefs.GetInt("Coins"));
 	}
 
 	[Fact]
