@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 [Serializable]
@@ -57,11 +55,11 @@ public class BuyBullets : MonoBehaviour
 		// 7" and 12 as "12".
 		if (Shoot.bulletsNum <= 9)
 		{
-			BullitsNumUiText.text = RuntimeServices.op_Addition(" ", Shoot.bulletsNum);
+			BullitsNumUiText.text = " " + Shoot.bulletsNum;
 		}
 		if (Shoot.bulletsNum > 9)
 		{
-			BullitsNumUiText.text = RuntimeServices.op_Addition(string.Empty, Shoot.bulletsNum);
+			BullitsNumUiText.text = string.Empty + Shoot.bulletsNum;
 		}
 	}
 

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 [Serializable]
@@ -40,7 +38,7 @@ public class Coins : MonoBehaviour
 	public virtual void Update()
 	{
 		// Three leading spaces give the label a fixed offset.
-		AllCoinsText.text = RuntimeServices.op_Addition("   ", CoinsCount);
+		AllCoinsText.text = "   " + CoinsCount;
 	}
 
 	public virtual void Main()

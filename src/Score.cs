@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public partial class Score : MonoBehaviour
@@ -18,7 +17,7 @@ public partial class Score : MonoBehaviour
 	{
 		// Redraws every frame from the static score, so any script can change CurrentScore and the
 		// text follows.
-		ScoreText.text=(System.String)((RuntimeServices.op_Addition("",CurrentScore)) );
+		ScoreText.text="" + CurrentScore;
 	}
 
 }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public partial class TrainingScenManager : MonoBehaviour
@@ -29,7 +28,7 @@ public partial class TrainingScenManager : MonoBehaviour
 	void Update()
 	{
 		TrainingTimer=TrainingTimer - 1 *Time.deltaTime;
-		TrainingTimerText.text=(System.String)((RuntimeServices.op_Addition("",TrainingTimer)) );
+		TrainingTimerText.text="" + TrainingTimer;
 		// The stage ends when the timer reaches 1. Since the timer is then held at 0, this Invoke
 		// is queued again every frame until the scene changes.
 		if ((TrainingTimer) <=1 )
