@@ -65,7 +65,7 @@ public class ButtonManager : MonoBehaviour
 		SecondGroupTex.SetActive(true);
 		SecondCamera.enabled = false;
 		MainCamera.enabled = true;
-		if ((bool)LoadingScreen)
+		if (LoadingScreen)
 		{
 			LoadingScreen.SetActive(false);
 		}
@@ -91,11 +91,11 @@ public class ButtonManager : MonoBehaviour
 	{
 		if (ShowSecondCam && !pause.GameIsPaused && !Joystick.joystickDisabled)
 		{
-			if ((bool)TrainingTimerBG)
+			if (TrainingTimerBG)
 			{
 				TrainingTimerBG.SetActive(false);
 			}
-			if ((bool)Fingers)
+			if (Fingers)
 			{
 				Fingers.SetActive(false);
 			}
@@ -118,11 +118,11 @@ public class ButtonManager : MonoBehaviour
 		}
 		else if (!ShowSecondCam)
 		{
-			if ((bool)TrainingTimerBG)
+			if (TrainingTimerBG)
 			{
 				TrainingTimerBG.SetActive(true);
 			}
-			if ((bool)Fingers)
+			if (Fingers)
 			{
 				Fingers.SetActive(true);
 			}
@@ -167,10 +167,10 @@ public class ButtonManager : MonoBehaviour
 	{
 		// The loading screen is shown, an ad is requested, and the scene loads after 4 s. Nothing
 		// happens if LoadingScreen is unassigned.
-		if ((bool)LoadingScreen)
+		if (LoadingScreen)
 		{
 			LoadingScreen.SetActive(true);
-			if ((bool)IntAdsVideo)
+			if (IntAdsVideo)
 			{
 				IntAdsVideo.SendMessage("ShowInterstitial");
 			}
@@ -180,10 +180,10 @@ public class ButtonManager : MonoBehaviour
 
 	public virtual void RetryMissionButton()
 	{
-		if ((bool)LoadingScreen)
+		if (LoadingScreen)
 		{
 			LoadingScreen.SetActive(true);
-			if ((bool)IntAdsVideo)
+			if (IntAdsVideo)
 			{
 				IntAdsVideo.SendMessage("ShowInterstitial");
 			}
@@ -193,10 +193,10 @@ public class ButtonManager : MonoBehaviour
 
 	public virtual void GoToStagesButton()
 	{
-		if ((bool)LoadingScreen)
+		if (LoadingScreen)
 		{
 			LoadingScreen.SetActive(true);
-			if ((bool)IntAds)
+			if (IntAds)
 			{
 				IntAds.SendMessage("ShowInterstitial");
 			}
@@ -206,7 +206,7 @@ public class ButtonManager : MonoBehaviour
 
 	public virtual void GoDifficultyScene()
 	{
-		if ((bool)IntAds)
+		if (IntAds)
 		{
 			IntAds.SendMessage("ShowInterstitial");
 		}
@@ -218,7 +218,7 @@ public class ButtonManager : MonoBehaviour
 		// LoadLevel finishes at the end of the frame, so the ad message below still reaches
 		// IntAds.
 		Application.LoadLevel("Main");
-		if ((bool)IntAds)
+		if (IntAds)
 		{
 			IntAds.SendMessage("ShowInterstitial");
 		}
@@ -227,7 +227,7 @@ public class ButtonManager : MonoBehaviour
 	public virtual void GoToStages()
 	{
 		Application.LoadLevel("All_Stages");
-		if ((bool)IntAds)
+		if (IntAds)
 		{
 			IntAds.SendMessage("ShowInterstitial");
 		}
@@ -236,7 +236,7 @@ public class ButtonManager : MonoBehaviour
 	public virtual void RetryMission()
 	{
 		Application.LoadLevel(Application.loadedLevel);
-		if ((bool)IntAds)
+		if (IntAds)
 		{
 			IntAds.SendMessage("ShowInterstitial");
 		}

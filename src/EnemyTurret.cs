@@ -41,8 +41,8 @@ public partial class EnemyTurret : MonoBehaviour
 		{
 			// Needs a child named madfa3, used as the muzzle point for both the flash and the
 			// shell.
-			UnityEngine.Object.Instantiate(madfa3Eexp,((Transform) this.transform.Find("madfa3") ).transform.position,Quaternion.identity);
-			var qazifa = ((Transform) UnityEngine.Object.Instantiate(qazifaPrefab,((Transform) this.transform.Find("madfa3") ).transform.position,Quaternion.identity) );
+			UnityEngine.Object.Instantiate(madfa3Eexp,this.transform.Find("madfa3").transform.position,Quaternion.identity);
+			var qazifa = ((Transform) UnityEngine.Object.Instantiate(qazifaPrefab,this.transform.Find("madfa3").transform.position,Quaternion.identity) );
 			qazifa.rigidbody.AddRelativeForce(this.transform.forward *FireForce);
 			this.timestamp=Time.time + this.timeBetweenShots;
 		}

@@ -33,7 +33,7 @@ public partial class TrainingJumping : MonoBehaviour
 		// Stick input is sampled only on the ground, so direction is kept for the whole jump.
 		if (controller.isGrounded )
 		{
-			this.moveDirection=new UnityEngine.Vector3(Input.GetAxis((System.String)("Horizontal") ),0,Input.GetAxis((System.String)("Vertical") ));
+			this.moveDirection=new UnityEngine.Vector3(Input.GetAxis("Horizontal"),0,Input.GetAxis("Vertical"));
 			this.moveDirection=this.transform.TransformDirection(this.moveDirection);
 			this.moveDirection=this.moveDirection *speed;
 		}
