@@ -505,6 +505,7 @@ public class CombatTests : EngineTest
 	public void EnemyAttackPitchesItsMuzzleAndIsInRangeWithinTenUnits()
 	{
 		EnemyAttack enemy = Attacker();
+		enemy.moveTankNow = false;
 		enemy.Me.position = new Vector3(9.9f, 52, -50);
 		Engine.Frame(0.02f);
 		Assert.True(enemy.tankInRange);
