@@ -14,17 +14,17 @@ public class AdsManager : MonoBehaviour
 		// finds the surviving tagged copy skips creating another.
 		if (!GameObject.FindGameObjectWithTag("IntAds"))
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(IntAds, transform.position, Quaternion.identity);
-			gameObject.name = IntAds.name;
-			UnityEngine.Object.DontDestroyOnLoad(gameObject);
+			GameObject adObject = (GameObject)UnityEngine.Object.Instantiate(IntAds, transform.position, Quaternion.identity);
+			adObject.name = IntAds.name;
+			UnityEngine.Object.DontDestroyOnLoad(adObject);
 			// The store page opens with the first ad objects only, not on every scene reload.
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
 		}
 		if (!GameObject.FindGameObjectWithTag("IntAdsVideo"))
 		{
-			GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(IntAdsVideo, transform.position, Quaternion.identity);
-			gameObject2.name = IntAdsVideo.name;
-			UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+			GameObject videoAdObject = (GameObject)UnityEngine.Object.Instantiate(IntAdsVideo, transform.position, Quaternion.identity);
+			videoAdObject.name = IntAdsVideo.name;
+			UnityEngine.Object.DontDestroyOnLoad(videoAdObject);
 		}
 	}
 }

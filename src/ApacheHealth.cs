@@ -47,15 +47,15 @@ public class ApacheHealth : MonoBehaviour
 			// On easy levels one rocket takes 100, so a helicopter at the default 100 health dies
 			// in one hit; elsewhere 50 needs two.
 			AdjustHealth(-100f);
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Fire, transform.position, transform.rotation);
+			GameObject flames = (GameObject)UnityEngine.Object.Instantiate(Fire, transform.position, transform.rotation);
 			// Parenting keeps the fire on the helicopter and removes it along with the helicopter.
-			gameObject.transform.parent = base.gameObject.transform;
+			flames.transform.parent = gameObject.transform;
 		}
 		else if (other.gameObject.tag == "RBG" && (Application.loadedLevelName == "MedJungle" || Application.loadedLevelName == "MedSnow" || Application.loadedLevelName == "MedMilitary" || Application.loadedLevelName == "MedDesert" || Application.loadedLevelName == "HardDesert" || Application.loadedLevelName == "HardJungle" || Application.loadedLevelName == "HardMilitary" || Application.loadedLevelName == "HardSnow"))
 		{
 			AdjustHealth(-50f);
-			GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(Fire, transform.position, transform.rotation);
-			gameObject2.transform.parent = base.gameObject.transform;
+			GameObject flames = (GameObject)UnityEngine.Object.Instantiate(Fire, transform.position, transform.rotation);
+			flames.transform.parent = gameObject.transform;
 		}
 	}
 

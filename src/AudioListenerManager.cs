@@ -11,9 +11,9 @@ public class AudioListenerManager : MonoBehaviour
 		// loads, so the prefab must carry that tag or each scene adds another one.
 		if (!GameObject.FindGameObjectWithTag("AudioListener"))
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(Audio_Listener, this.transform.position, Quaternion.identity);
-			transform.name = Audio_Listener.name;
-			UnityEngine.Object.DontDestroyOnLoad(transform);
+			Transform listener = (Transform)UnityEngine.Object.Instantiate(Audio_Listener, this.transform.position, Quaternion.identity);
+			listener.name = Audio_Listener.name;
+			UnityEngine.Object.DontDestroyOnLoad(listener);
 		}
 	}
 

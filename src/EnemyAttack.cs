@@ -61,9 +61,9 @@ public class EnemyAttack : MonoBehaviour
 		{
 			// The shell spawns at the muzzle's position and rotation, so the force below pushes
 			// along the barrel.
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(BulletTank, Madfa3Obj.transform.position, Madfa3Obj.transform.rotation);
+			Transform bullet = (Transform)UnityEngine.Object.Instantiate(BulletTank, Madfa3Obj.transform.position, Madfa3Obj.transform.rotation);
 			audio.PlayOneShot(BullitSound);
-			transform.rigidbody.AddRelativeForce((Vector3.forward * BulletForce));
+			bullet.rigidbody.AddRelativeForce((Vector3.forward * BulletForce));
 			// After each shot a new roaming target is picked 15–20.5 s later, which lets the tank
 			// move again.
 			Invoke("changePosition", UnityEngine.Random.Range(15f, 20.5f));
@@ -83,22 +83,19 @@ public class EnemyAttack : MonoBehaviour
 	{
 		shootable();
 		moveTank();
-		float y = Madfa3Obj.transform.position.y;
-		float y2 = Me.transform.position.y;
-		float num = (y2 - y);
 		Vector3 eulerAngles;
-		Quaternion rhs;
-		chkdistY = num;
+		Quaternion pitchRotation;
+		chkdistY = Me.transform.position.y - Madfa3Obj.transform.position.y;
 		// Only the pitch toward the player is taken from the look rotation; the muzzle keeps its
 		// own yaw and roll.
-		rhs = Quaternion.LookRotation(Me.position - Madfa3Obj.position);
-		eulerAngles = rhs.eulerAngles;
+		pitchRotation = Quaternion.LookRotation(Me.position - Madfa3Obj.position);
+		eulerAngles = pitchRotation.eulerAngles;
 		eulerAngles.y = Madfa3Obj.eulerAngles.y;
 		eulerAngles.z = Madfa3Obj.eulerAngles.z;
-		rhs.eulerAngles = eulerAngles;
+		pitchRotation.eulerAngles = eulerAngles;
 		// Slerp clamps t to 1, so at 60 fps (90 × 0.0167 ≈ 1.5) the barrel snaps to the target
 		// pitch every frame.
-		Madfa3Obj.rotation = Quaternion.Slerp(Madfa3Obj.rotation, rhs, 90 * Time.deltaTime);
+		Madfa3Obj.rotation = Quaternion.Slerp(Madfa3Obj.rotation, pitchRotation, 90 * Time.deltaTime);
 	}
 
 	public virtual void ShootIsAvailableFN()
@@ -108,14 +105,8 @@ public class EnemyAttack : MonoBehaviour
 
 	public virtual void shootable()
 	{
-		float x = transform.position.x;
-		float z = transform.position.z;
-		float x2 = Me.transform.position.x;
-		float z2 = Me.transform.position.z;
-		float num = ((x2 - x));
-		float num2 = ((z2 - z));
-		chkdistX = (int)num;
-		chkdistZ = (int)num2;
+		chkdistX = (int)(Me.transform.position.x - transform.position.x);
+		chkdistZ = (int)(Me.transform.position.z - transform.position.z);
 		// Truncation toward zero makes this an open box of about ±10 units in x and z. For
 		// example, 9.9 counts as in range and 10.5 does not.
 		if (chkdistX < 10 && chkdistZ < 10 && chkdistX > -10 && chkdistZ > -10)

@@ -69,12 +69,12 @@ public partial class EnemyTurret : MonoBehaviour
 	/// </summary>
 	void shootable()
 	{
-		var tempX = this.transform.position.x;
-		var tempZ = this.transform.position.z;
-		var x = this.myTank.transform.position.x;
-		var z = this.myTank.transform.position.z;
-		this.chkdistX=(System.Int32)((x - tempX) );
-		this.chkdistZ=(System.Int32)((z - tempZ) );
+		var turretX = this.transform.position.x;
+		var turretZ = this.transform.position.z;
+		var playerX = this.myTank.transform.position.x;
+		var playerZ = this.myTank.transform.position.z;
+		this.chkdistX=(System.Int32)((playerX - turretX) );
+		this.chkdistZ=(System.Int32)((playerZ - turretZ) );
 		if ((this.chkdistX) <55 && (this.chkdistZ) <55 && (this.chkdistX) >-55 && (this.chkdistZ) >-55 )
 		{
 			this.tankInRange=true;

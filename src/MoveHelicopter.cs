@@ -61,9 +61,9 @@ public class MoveHelicopter : MonoBehaviour {
 	}
 	public virtual void HelicopterShooting() {
 		if(!MeHealth.MeIsDead){
-			GameObject HALK = (GameObject)Instantiate(HelicopterBullet, firePosition.position, firePosition.rotation);
+			GameObject bullet = (GameObject)Instantiate(HelicopterBullet, firePosition.position, firePosition.rotation);
 			// Force is negative along forward, so the bullet prefab is expected to face backward.
-			HALK.rigidbody.AddRelativeForce(Vector3.forward * -  ShootingForce);
+			bullet.rigidbody.AddRelativeForce(Vector3.forward * -  ShootingForce);
 			audio.PlayOneShot(BulletSound);
 			reload = false;
 			Invoke ("ReloadNow", reloadTime);

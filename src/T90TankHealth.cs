@@ -43,14 +43,14 @@ public partial class T90TankHealth : MonoBehaviour
 		if (hit.gameObject.tag=="RBG" )
 		{
 			AdjustHealth(-50);
-			var go1 = ((GameObject) UnityEngine.Object.Instantiate(Fire,this.transform.position,this.transform.rotation) );
-			go1.transform.parent=this.gameObject.transform;
+			var flames = ((GameObject) UnityEngine.Object.Instantiate(Fire,this.transform.position,this.transform.rotation) );
+			flames.transform.parent=this.gameObject.transform;
 		}
 		if (hit.gameObject.tag=="Developed RBG" )
 		{
 			AdjustHealth(-100);
-			var go2 = ((GameObject) UnityEngine.Object.Instantiate(Fire,this.transform.position,this.transform.rotation) );
-			go2.transform.parent=this.gameObject.transform;
+			var flames = ((GameObject) UnityEngine.Object.Instantiate(Fire,this.transform.position,this.transform.rotation) );
+			flames.transform.parent=this.gameObject.transform;
 		}
 	}
 	

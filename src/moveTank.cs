@@ -79,11 +79,11 @@ public partial class moveTank : MonoBehaviour
 		this.TranslateFN();
 		this.TranslateBackFN();
 		this.shootable();
-		var vec1 = this.player.position - this.transform.position;
+		var playerDirection = this.player.position - this.transform.position;
 		RaycastHit hit = default(RaycastHit);
 		// A ray that strikes nothing leaves hit.collider null and counts as no line of sight; a
 		// player or tank bullet hit counts as line of sight.
-		Physics.Raycast(this.transform.position,vec1,out hit);
+		Physics.Raycast(this.transform.position,playerDirection,out hit);
 		if (hit.collider != null && (hit.collider.gameObject.tag=="Me" || hit.collider.gameObject.tag=="TankBullet") )
 		{
 			seePlayer=true;
@@ -108,8 +108,7 @@ public partial class moveTank : MonoBehaviour
 			// reload turns back on after reloadTime seconds.
 			if (this.reload && this.tankInRange && !MeHealth.MeIsDead && ControlMe.canControl )
 			{
-				var go1 = ((GameObject) UnityEngine.Object.Instantiate(missle,firePosition.position,firePosition.rotation) );
-				this.TankBullet=go1;
+				this.TankBullet=((GameObject) UnityEngine.Object.Instantiate(missle,firePosition.position,firePosition.rotation) );
 				GetComponent<AudioSource>().PlayOneShot(BulletSound);
 				this.TankBullet.rigidbody.AddRelativeForce(UnityEngine.Vector3.forward *5000);
 				this.reload=false;
@@ -163,12 +162,12 @@ public partial class moveTank : MonoBehaviour
 	
 	void shootable()
 	{
-		var x1 = this.transform.position.x;
-		var z1 = this.transform.position.z;
-		var x = player.transform.position.x;
-		var z = player.transform.position.z;
-		this.chkdistX=(System.Int32)((x - x1) );
-		this.chkdistZ=(System.Int32)((z - z1) );
+		var tankX = this.transform.position.x;
+		var tankZ = this.transform.position.z;
+		var playerX = player.transform.position.x;
+		var playerZ = player.transform.position.z;
+		this.chkdistX=(System.Int32)((playerX - tankX) );
+		this.chkdistZ=(System.Int32)((playerZ - tankZ) );
 		if ((this.chkdistX) <this.TankFireRange && (this.chkdistZ) <this.TankFireRange && (this.chkdistX) >-this.TankFireRange && (this.chkdistZ) >-this.TankFireRange )
 		{
 			this.tankInRange=true;
