@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J26-J33: the player's health, tanks, enemies, helicopters, hits and kills, projectiles.
+/// The player's health, tanks, enemies, helicopters, hits and kills, projectiles.
 /// </summary>
 public class CombatTests : EngineTest
 {

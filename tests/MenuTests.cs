@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J1-J14: menus, settings, sound, ads, reset, rating, hover, hints and the how-to-play page.
+/// Menus, settings, sound, ads, reset, rating, hover, hints and the how-to-play page.
 /// </summary>
 public class MenuTests : EngineTest
 {

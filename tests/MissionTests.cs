@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J34-J37: the end of St missions and difficulty levels, the training timer and the score.
+/// The end of St missions and difficulty levels, the training timer and the score.
 /// </summary>
 public class MissionTests : EngineTest
 {

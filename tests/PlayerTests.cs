@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J22-J25: walking and looking, the touch pads, jumping, touch look and following.
+/// Walking and looking, the touch pads, jumping, touch look and following.
 /// </summary>
 public class PlayerTests : EngineTest
 {

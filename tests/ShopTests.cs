@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J15-J21: coins, rockets, upgrades, upgrade pages, saved upgrades and stage locks.
+/// Coins, rockets, upgrades, upgrade pages, saved upgrades and stage locks.
 /// </summary>
 public class ShopTests : EngineTest
 {
